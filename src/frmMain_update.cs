@@ -513,7 +513,7 @@ namespace Update_Software_v1
                     filePath = Path.GetTempFileName();
                     break;
                 case 10:
-                    Path.GetRandomFileName();
+                    filePath = Path.GetRandomFileName();
                     break;
                 default:
                     break;
