@@ -2,8 +2,9 @@
 # Lays out DIR as the machine the update expects; the form then runs with DIR as its working
 # directory and MONO_IOMAP=all: the update folder, the backup folder, the installed DemoApp (its
 # folder, a running process of that name, its Uninstall entry) and the program to start after it.
-# Mono's File.Exists and Directory.Exists map no relative C:\ path (shared/NOTES.md): the literal
-# folder names below answer Directory.Exists, and the served "Execute App patch" is made absolute.
+# Mono's Directory.Exists maps no C:\ path (shared/NOTES.md), and File.Exists and Process.Start
+# map none that is relative (seen here): the literal folder names below answer Directory.Exists,
+# and the served "Execute App patch" is made absolute.
 set -e
 dir=$(mkdir -p "$1" && cd "$1" && pwd)
 app="$dir/C:/Program Files/DemoApp"
