@@ -225,10 +225,10 @@ namespace Update_Software_v1
 
             //與進入程式的版本做比較
             bolEnable = false;
-            string[] updateVersion = ftpInfomation.FinalVersion.Split('.');
+            string[] updateVersion = getVersionParts(ftpInfomation.FinalVersion);
 
 
-            string[] AppVersion = pcVersion.Split('.');//pcVersion
+            string[] AppVersion = getVersionParts(pcVersion);//pcVersion
             double updateLastVer = double.Parse(updateVersion[updateVersion.Length - 1]) / Math.Pow(10, updateVersion[updateVersion.Length - 1].Length - 1);//2.0當前的版本
             double AppLastVer = double.Parse(AppVersion[AppVersion.Length - 1]) / Math.Pow(10, AppVersion[AppVersion.Length - 1].Length - 1);//進入程式的版本
             for (int i = 0; i < 4; i++)
@@ -272,6 +272,17 @@ namespace Update_Software_v1
                
 
         /// <summary>
+        /// 版本號拆成四碼，缺少的部分以0補上
+        /// </summary>
+        private static string[] getVersionParts(string version)
+        {
+            List<string> parts = version.Split('.').Select(part => part.Trim() == "" ? "0" : part).ToList();
+            while (parts.Count < 4)
+                parts.Add("0");
+            return parts.ToArray();
+        }
+
+        /// <summary>
         /// 得到指定的Uninstall String信息
         /// </summary>
         /// <param name="displayName">DisplayName信息</param>
@@ -293,7 +304,7 @@ namespace Update_Software_v1
             RegistryKey hkml = Registry.LocalMachine;
             
 
-            RegistryKey rk = hkml.OpenSubKey(UninstallKeyPath, true);
+            RegistryKey rk = hkml.OpenSubKey(UninstallKeyPath);
 
             foreach (string skName in rk.GetSubKeyNames())
             {
@@ -307,6 +318,7 @@ namespace Update_Software_v1
                         string UninstallString = sk.GetValue("UninstallString").ToString();
                         string[] result = UninstallString.Split(new char[] { '{','}'});
                         productCode = result[1];
+                        rk.Close();
                         return productCode;
                     }
                        
@@ -314,7 +326,13 @@ namespace Update_Software_v1
                 catch
                 {
                 }
+                finally
+                {
+                    if (sk != null)
+                        sk.Close();
+                }
             }
+            rk.Close();
             return productCode;
         }
         
@@ -336,6 +354,8 @@ namespace Update_Software_v1
                 {
                     addressWidth = mo["AddressWidth"].ToString();
                 }
+                moc.Dispose();
+                moSearcher.Dispose();
                 return addressWidth;
             }
             catch (Exception ex)
@@ -378,7 +398,7 @@ namespace Update_Software_v1
 
             Guid productGuid;
             if (Guid.TryParse(productCode, out productGuid))
-                ProcessRun("msiexec.exe", "/c /x{" + productGuid.ToString() + "} /passive");//反安裝            
+                ProcessRun("msiexec.exe", "/x{" + productGuid.ToString() + "} /passive");//反安裝            
         }
 
         private void install()
@@ -409,14 +429,14 @@ namespace Update_Software_v1
             else //必須將路徑換到32位元
             {
                string  pcPath32 = pcPath.Replace(@"Program Files (x86)", @"Program Files");
-                if (Directory.Exists(getFilePath(pcPath, 2)) && Directory.Exists(@"C:\CALVERIO Backup"))//原本的路徑有該程式                       
+                if (Directory.Exists(getFilePath(pcPath32, 2)) && Directory.Exists(@"C:\CALVERIO Backup"))//原本的路徑有該程式                       
                 {
                    string exePath32 = ftpInfomation.exePath.Replace(@"Program Files (x86)", @"Program Files"); 
                     if (getFilePath(exePath32, 2) == getFilePath(pcPath32, 2))
                     {
-                        Directory.CreateDirectory(getFilePath(ftpInfomation.exePath, 2) + @"\Backup\");
+                        Directory.CreateDirectory(getFilePath(exePath32, 2) + @"\Backup\");
                         Computer csBack = new Computer();
-                        csBack.FileSystem.CopyDirectory(@"C:\CALVERIO Backup\", getFilePath(ftpInfomation.exePath, 2) + @"\Backup\" + strDate, true);
+                        csBack.FileSystem.CopyDirectory(@"C:\CALVERIO Backup\", getFilePath(exePath32, 2) + @"\Backup\" + strDate, true);
                         Directory.Delete(@"C:\CALVERIO Backup\", true);
                     }
                     else

@@ -31,10 +31,10 @@ namespace Update_Software_v1.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        frmMain_update ShowForm(string version)
+        frmMain_update ShowForm(string version, string path = @"C:\Program Files\DemoApp\DemoApp.exe")
         {
             File.WriteAllText(setPath, "[CALVERIO]\r\nInstall=ZAC\r\nProjectName=DemoApp\r\nVersion=" + version
-                + "\r\nPath=C:\\Program Files\\DemoApp\\DemoApp.exe\r\n");
+                + "\r\nPath=" + path + "\r\n");
             frmMain_update form = new frmMain_update();
             form.Show();
             return form;
@@ -45,10 +45,12 @@ namespace Update_Software_v1.Tests
             File.Delete(setPath);
         }
 
-        [Fact]
-        public void OlderVersionIsOfferedTheUpdate()
+        [Theory]
+        [InlineData("1.0.0.0")]
+        [InlineData("1.0")]
+        public void OlderVersionIsOfferedTheUpdate(string version)
         {
-            using (frmMain_update form = ShowForm("1.0.0.0"))
+            using (frmMain_update form = ShowForm(version))
             {
                 Assert.StartsWith("Now have available newest version [1.0.0.1", Find<Label>(form, "lblMsg").Text);
                 Assert.Equal("Update", Find<Button>(form, "btnCancel").Text);
@@ -88,8 +90,11 @@ namespace Update_Software_v1.Tests
             }
         }
 
-        [Fact]
-        public void UpdateDownloadsUninstallsInstallsAndStarts()
+        // the 32-bit branches run under Mono: a Path under "Program Files (x86)" is the installed "Program Files" one
+        [Theory]
+        [InlineData(@"C:\Program Files\DemoApp\DemoApp.exe")]
+        [InlineData(@"C:\Program Files (x86)\DemoApp\DemoApp.exe")]
+        public void UpdateDownloadsUninstallsInstallsAndStarts(string path)
         {
             string dir = Path.Combine(Path.GetTempPath(), "update-run-" + Guid.NewGuid().ToString("N"));
             string log = Path.Combine(dir, "stubs.log");
@@ -100,7 +105,7 @@ namespace Update_Software_v1.Tests
             Directory.SetCurrentDirectory(dir);
             try
             {
-                frmMain_update form = ShowForm("1.0.0.0");
+                frmMain_update form = ShowForm("1.0.0.0", path);
                 Assert.NotEmpty(Process.GetProcessesByName("DemoApp"));
                 // answers the confirmation with OK
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -120,9 +125,11 @@ namespace Update_Software_v1.Tests
                 Assert.True(SpinWait.SpinUntil(() => Process.GetProcessesByName("DemoApp").Length == 0, 5000));
                 string[] calls = File.ReadAllLines(log);
                 Assert.Equal(3, calls.Length);
-                Assert.StartsWith("msiexec.exe /c /x{6f1e2d3c-4b5a-4978-8695-a4b3c2d1e0f9}", calls[0]);
+                Assert.Equal("msiexec.exe /x{6f1e2d3c-4b5a-4978-8695-a4b3c2d1e0f9} /passive", calls[0]);
                 Assert.Matches("^cmd.exe /c .*setup.exe", calls[1]);
                 Assert.StartsWith("DemoApp.exe", calls[2]);
+                // the backup of the old folder is put back and removed
+                Assert.False(Directory.Exists(dir + "/C:/CALVERIO Backup"));
                 Assert.True(form.IsDisposed);
             }
             finally
