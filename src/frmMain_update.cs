@@ -304,7 +304,7 @@ namespace Update_Software_v1
             RegistryKey hkml = Registry.LocalMachine;
             
 
-            RegistryKey rk = hkml.OpenSubKey(UninstallKeyPath);
+            RegistryKey rk = hkml.OpenSubKey(UninstallKeyPath, true);
 
             foreach (string skName in rk.GetSubKeyNames())
             {
