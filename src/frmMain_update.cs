@@ -109,9 +109,7 @@ namespace Update_Software_v1
                                 WindowState = FormWindowState.Minimized;
 
                                 //-----------------Uninstall----------------//
-                                string ProductCode = "";
-                                ProductCode = "";
-                                ProductCode = GetProductCode(ftpInfomation.ProjectName);              
+                                string ProductCode = GetProductCode(ftpInfomation.ProjectName);              
                                 UninstallByProductCode(ProductCode);
                                 //-----------------Uninstall End----------------//
                                 //1.準備更新，先備份
@@ -256,7 +254,7 @@ namespace Update_Software_v1
             if (bolEnable)//true
             {
                 changeView(true);
-                lblMsg.Text = Message[7] + " [" + ftpInfomation.FinalVersion.ToString() + "]\r\n" + Message[6];
+                lblMsg.Text = Message[7] + " [" + ftpInfomation.FinalVersion + "]\r\n" + Message[6];
                 progressBar.Style = ProgressBarStyle.Continuous;
                 progressBar.Value = 0;
                 btnCancel.Text = "Update";
@@ -566,14 +564,12 @@ namespace Update_Software_v1
         public string Component_Version()
         {
             AssemblyName an = new AssemblyName(System.Reflection.Assembly.LoadFile(Application.ExecutablePath).FullName);
-            string strversion = an.Version.ToString();
-            return (strversion);
+            return an.Version.ToString();
         }
         public string Component_Version(string path)
         {
             AssemblyName an = new AssemblyName(System.Reflection.Assembly.LoadFile(path).FullName);
-            string strversion = an.Version.ToString();
-            return (strversion);
+            return an.Version.ToString();
         }
     }
 }
