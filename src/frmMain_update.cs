@@ -190,8 +190,8 @@ namespace Update_Software_v1
             {
                 string[] tempInfo;
                 //\r\n
-                string[] strDate = Data[i].Split(new string[] { "\r\n" }, StringSplitOptions.None);
-                foreach (string info in strDate)
+                string[] infoLines = Data[i].Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                foreach (string info in infoLines)
                 {
 
                     tempInfo = info.Split('=');
